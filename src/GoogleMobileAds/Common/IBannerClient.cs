@@ -1,0 +1,25 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+	/// <summary>
+	/// Platform banner backend. CreateBannerView places the view either by AdPosition anchor or at
+	/// x, y coordinates. Load, show, hide and destroy act on that view.
+	/// </summary>
+	public interface IBannerClient
+	{
+		event EventHandler<EventArgs> OnAdLoaded;
+		event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		event EventHandler<EventArgs> OnAdOpening;
+		event EventHandler<EventArgs> OnAdClosed;
+		event EventHandler<EventArgs> OnAdLeavingApplication;
+
+		void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+		void CreateBannerView(string adUnitId, AdSize adSize, int x, int y);
+		void LoadAd(AdRequest request);
+		void ShowBannerView();
+		void HideBannerView();
+		void DestroyBannerView();
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+	/// <summary>
+	/// Callers can check IsLoaded or wait for OnAdLoaded before calling ShowInterstitial.
+	/// </summary>
+	public interface IInterstitialClient
+	{
+		event EventHandler<EventArgs> OnAdLoaded;
+		event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		event EventHandler<EventArgs> OnAdOpening;
+		event EventHandler<EventArgs> OnAdClosed;
+		event EventHandler<EventArgs> OnAdLeavingApplication;
+
+		void CreateInterstitialAd(string adUnitId);
+		void LoadAd(AdRequest request);
+		bool IsLoaded();
+		void ShowInterstitial();
+		void DestroyInterstitial();
+	}
+}
