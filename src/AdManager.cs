@@ -7,7 +7,7 @@ using GoogleMobileAds.Api;
 
 /// <summary>
 /// Holds one banner, one interstitial and the shared rewarded video instance, and maps a granted
-/// reward to a booster flag.
+/// reward to a booster.
 /// </summary>
 public class AdManager : MonoBehaviour {
 
@@ -26,6 +26,9 @@ public class AdManager : MonoBehaviour {
     private int counter; // I'm going to handle maybe up to 3 failed attempts (rarely)
 
     private RewardBasedVideoAd rewardVideo;
+
+    [Header(" Managers ")]
+    public Boosters_Manager BM;
 
     // Use this for initialization
     void Start () {
@@ -149,21 +152,20 @@ public class AdManager : MonoBehaviour {
         // the item here should be a token which can be actual money spent or a number pointing out which item was to be bought
         switch (itemIDset)
         {
-            // Only sets the static flag; the flag is read elsewhere and nothing here clears it or
-            // starts a timer.
+            // Each booster starts through its Activate method, which runs its timer and clears it.
             case 1:
                 // Ten Tap is to be actiated
-                Boosters_Manager.tenTapActive = true;
+                BM.ActivateTenTap();
                 RequestRewardVideo();
                 break;
             case 2:
                 // Doble Balls is to be actiated
-                Boosters_Manager.doubleBallsActive = true;
+                BM.ActivateDoubleBalls();
 
                 RequestRewardVideo();
                 break;
             case 3:
-                Boosters_Manager.doubleRevenueActive = true;
+                BM.ActivateDoubleRevenue();
 
                 RequestRewardVideo();
                 break;

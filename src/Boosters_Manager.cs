@@ -51,8 +51,8 @@ public class Boosters_Manager : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Each Activate method starts its timer only when the flag is off; the reward handler sets the
-    /// flag directly, which makes these skip.
+    /// Each Activate method starts its timer only when the flag is off, so a reward while the booster
+    /// runs does not extend it.
     /// </summary>
     public void ActivateTenTap()
     {
