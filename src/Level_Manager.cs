@@ -57,7 +57,7 @@ public class Level_Manager : MonoBehaviour {
 
 	/// <summary>
 	/// Slider length in taps per circle: 7 at level 1, 10 at level 2, then 10 × 1.5^(level−2)
-	/// rounded, e.g. level 4 gives 23 (22.5 rounded).
+	/// rounded, e.g. level 4 gives 22 (22.5 rounded to even).
 	/// </summary>
 	private void InitializeSlider () {
 
