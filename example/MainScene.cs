@@ -123,8 +123,9 @@ public static class MainScene
 		if (type == typeof(Button))
 		{
 			element.AddComponent<Image>();
-			Named("Label", element);
-			Named("Icon", element);
+			// Buttons_Highlight hides an upgrade button's first two children past the cap.
+			new GameObject("Label").transform.SetParent(element.transform);
+			new GameObject("Icon").transform.SetParent(element.transform);
 		}
 		return element.AddComponent(type);
 	}

@@ -77,7 +77,7 @@ namespace UnityEngine
 	/// </summary>
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
+		public Vector2 velocity { get; set; }
 		public float mass = 1;
 
 		public void AddForce(Vector2 force)

@@ -90,8 +90,9 @@ namespace UnityEngine
 		public string name;
 
 		/// <summary>
-		/// A copy of the object with all its components, their fields and its children, under parent. References
-		/// into the copied hierarchy are pointed at the copies.
+		/// A copy of the object with all its components and children, under parent. As the engine serializes them, the
+		/// components' public fields are copied and the rest start afresh; references into the copied hierarchy are
+		/// pointed at the copies.
 		/// </summary>
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
 		{
@@ -99,12 +100,9 @@ namespace UnityEngine
 			GameObject copy = Copy(original as GameObject ?? (original as Component).gameObject, parent, copies);
 			foreach (Component c in copies.Values.OfType<Component>())
 			{
-				for (Type type = c.GetType(); type != typeof(Object); type = type.BaseType)
+				foreach (FieldInfo field in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
 				{
-					foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						if (field.GetValue(c) is Object value && copies.TryGetValue(value, out Object mapped)) field.SetValue(c, mapped);
-					}
+					if (field.GetValue(c) is Object value && copies.TryGetValue(value, out Object mapped)) field.SetValue(c, mapped);
 				}
 			}
 			copy.transform.position = position;
@@ -116,15 +114,14 @@ namespace UnityEngine
 			var copy = new GameObject(original.name) { tag = original.tag };
 			copy.SetActive(original.activeSelf);
 			copy.transform.SetParent(parent);
-			copy.transform.localScale = original.transform.localScale;
-			copy.transform.eulerAngles = original.transform.eulerAngles;
 			copies[original] = copy;
-			copies[original.transform] = copy.transform;
-			foreach (Component c in original.components.Where(c => !(c is Transform)))
+			foreach (Component c in original.components)
 			{
-				Component clone = c.Copy();
-				if (clone is MonoBehaviour b) b.started = false;
-				copy.Attach(clone);
+				Component clone = c is Transform ? copy.transform : copy.AddComponent(c.GetType());
+				foreach (FieldInfo field in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				{
+					field.SetValue(clone, field.GetValue(c));
+				}
 				copies[c] = clone;
 			}
 			foreach (Transform child in original.transform.children)
@@ -161,10 +158,9 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
-		public Component AddComponent(Type componentType) => Attach((Component)Activator.CreateInstance(componentType));
-
-		internal Component Attach(Component c)
+		public Component AddComponent(Type componentType)
 		{
+			var c = (Component)Activator.CreateInstance(componentType);
 			c.gameObject = this;
 			components.Add(c);
 			if (c is MonoBehaviour b) Engine.behaviours.Add(b);
@@ -229,8 +225,6 @@ namespace UnityEngine
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
 		public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-
-		internal Component Copy() => (Component)MemberwiseClone();
 	}
 
 	public class Transform : Component
