@@ -10,7 +10,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Player
 {
-	public const string Help = "commands: tap [i] | hit b [i] | click Name | wait s | show";
+	public const string Help = "commands: tap [i] | hit b [i] | click Name | wait s | show (circles and balls by index from 0, buttons by name)";
 
 	static Dictionary<string, string> screen = new Dictionary<string, string>();
 
@@ -21,26 +21,22 @@ public static class Player
 	public static string Run(string line)
 	{
 		string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		int Index(int i) => words.Length > i ? int.Parse(words[i]) : 0;
-		try
+		int Number(int i) => words.Length <= i ? 0 : int.TryParse(words[i], out int n) ? n : -1;
+		bool Has(string container, int i) => Number(i) >= 0 && Number(i) < Container(container).childCount;
+		switch (words.FirstOrDefault())
 		{
-			switch (words.FirstOrDefault())
-			{
-				case "tap" when words.Length <= 2: Tap(Index(1)); break;
-				case "hit" when words.Length is 2 or 3: Hit(Index(1), Index(2)); break;
-				case "click" when words.Length == 2: Click(words[1]); break;
-				case "wait" when words.Length == 2: Engine.Run(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
-				case "show" when words.Length == 1:
-					screen = Screen();
-					return string.Join("", screen.Select(kv => kv.Key + ": " + kv.Value + "\n"));
-				default: return Help + "\n";
-			}
+			case "tap" when words.Length <= 2 && Has("TapCirclesContainer", 1): Tap(Number(1)); break;
+			case "hit" when words.Length is 2 or 3 && Has("BallsContainer", 1) && Has("TapCirclesContainer", 2): Hit(Number(1), Number(2)); break;
+			case "click" when words.Length == 2 && GameObject.Find(words[1])?.GetComponent<Button>() != null: Click(words[1]); break;
+			case "wait" when words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) && seconds >= 0:
+				Engine.Run(seconds);
+				return Changes();
+			case "show" when words.Length == 1:
+				screen = Screen();
+				return string.Join("", screen.Select(kv => kv.Key + ": " + kv.Value + "\n"));
+			default: return Help + "\n";
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException || e is NullReferenceException)
-		{
-			return "no such " + (words[0] == "click" ? "button" : "circle or ball") + " now. " + Help + "\n";
-		}
-		if (words[0] != "wait") Engine.Run(Engine.fixedDeltaTime);
+		Engine.Run(Engine.fixedDeltaTime);
 		return Changes();
 	}
 
