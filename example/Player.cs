@@ -92,7 +92,8 @@ public static class Player
 				? circle.GetChild(0).GetComponent<TextMesh>().text + " " + Rgb(circle.GetComponent<SpriteRenderer>().color) : "exploded";
 		}
 		Transform balls = Container("BallsContainer");
-		lines["balls"] = string.Join(", ", Enumerable.Range(0, balls.childCount).GroupBy(i => balls.GetChild(i).tag).Select(g => g.Key + " " + g.Count())) is string b && b != "" ? b : "none";
+		string kinds = string.Join(", ", Enumerable.Range(0, balls.childCount).GroupBy(i => balls.GetChild(i).tag).Select(g => g.Key + " " + g.Count()));
+		lines["balls"] = kinds == "" ? "none" : kinds;
 		lines["tabs"] = string.Join(", ", new[] { "BallsButton", "BoostersButton", "SettingsButton" }.Select(n => n + " " + Rgb(Get<Button>(n).image.color)));
 		string panel = new[] { "BALLS_CG", "BOOSTERS_CG", "SETTINGS_CG" }.First(n => Get<CanvasGroup>(n).alpha == 1);
 		lines["panel"] = panel;
