@@ -54,22 +54,22 @@ public static class Player
 	}
 
 	/// <summary>
-	/// Touches circle i of the container; as in the engine, only while its collider is enabled.
+	/// Touches circle i of the container.
 	/// </summary>
-	public static void Tap(int i)
-	{
-		Transform circle = Container("TapCirclesContainer").GetChild(i);
-		if (circle.GetComponent<CircleCollider2D>().enabled) circle.gameObject.SendMessage("OnMouseDown", null);
-	}
+	public static void Tap(int i) => Reach(i, "OnMouseDown", null);
 
 	/// <summary>
-	/// Ball b of BallsContainer hits circle i, while the circle's collider is enabled.
+	/// Ball b of BallsContainer hits circle i.
 	/// </summary>
-	public static void Hit(int b, int i)
+	public static void Hit(int b, int i) => Reach(i, "OnCollisionEnter2D", new Collision2D(Container("BallsContainer").GetChild(b)));
+
+	/// <summary>
+	/// As in the engine, a touch or a hit reaches a circle only while its collider is enabled.
+	/// </summary>
+	static void Reach(int i, string message, object value)
 	{
 		Transform circle = Container("TapCirclesContainer").GetChild(i);
-		Transform ball = Container("BallsContainer").GetChild(b);
-		if (circle.GetComponent<CircleCollider2D>().enabled) circle.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D(ball));
+		if (circle.GetComponent<CircleCollider2D>().enabled) circle.gameObject.SendMessage(message, value);
 	}
 
 	public static void Click(string name) => GameObject.Find(name).GetComponent<Button>().onClick.Invoke();
