@@ -68,6 +68,7 @@ public static class MainScene
 		circle.AddComponent<ParticleSystem>();
 		circle.AddComponent<Tap_Circle>();
 		Named("Number", circle).AddComponent<TextMesh>();
+		Named("Explosion", circle).AddComponent<ParticleSystem>();
 		foreach (string item in Items.Skip(1))
 		{
 			GameObject ball = Named(item + "Prefab", prefabs);

@@ -28,6 +28,7 @@ namespace UnityEngine
 			public MonoBehaviour owner;
 			public double due;
 			public Func<float?> next;
+			public string coroutine;
 		}
 
 		public static void Run(float seconds)
@@ -43,8 +44,10 @@ namespace UnityEngine
 		/// <summary>
 		/// Calls next after delay seconds, then again after each delay that it returns, until it returns null.
 		/// </summary>
-		internal static void Schedule(MonoBehaviour owner, float delay, Func<float?> next) =>
-			timers.Add(new Timer { owner = owner, due = time + Math.Max(delay, 1e-6), next = next });
+		internal static void Schedule(MonoBehaviour owner, float delay, Func<float?> next, string coroutine = null) =>
+			timers.Add(new Timer { owner = owner, due = time + Math.Max(delay, 1e-6), next = next, coroutine = coroutine });
+
+		internal static void Stop(MonoBehaviour owner, string coroutine) => timers.RemoveAll(t => t.owner == owner && t.coroutine == coroutine);
 
 		static void Frame()
 		{
@@ -70,7 +73,7 @@ namespace UnityEngine
 			}
 			foreach (Timer t in timers.Where(t => t.due <= time + 1e-9).ToList())
 			{
-				float? delay = t.owner != null && t.owner.gameObject.destroyed ? null : t.next();
+				float? delay = !timers.Contains(t) || t.owner != null && t.owner.gameObject.destroyed ? null : t.next();
 				if (delay == null) timers.Remove(t); else t.due = time + Math.Max(delay.Value, 1e-6);
 			}
 			foreach (var d in destroying.FindAll(d => d.due <= time + 1e-9))
@@ -208,6 +211,10 @@ namespace UnityEngine
 		void Discard()
 		{
 			destroyed = true;
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => b.started))
+			{
+				b.Bound("OnDestroy")?.Invoke();
+			}
 			Engine.behaviours.RemoveAll(b => b.gameObject == this);
 			foreach (Transform child in transform.children)
 			{
@@ -265,7 +272,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Runs the named IEnumerator method at once up to its first yield. A WaitForSeconds resumes it that many seconds
-		/// later, anything else on the next frame. As in the engine, an inactive or destroyed object starts none.
+		/// later, anything else on the next frame. As in the engine, an inactive or destroyed object starts none, and
+		/// StopCoroutine ends each one of that name that the behaviour runs.
 		/// </summary>
 		public void StartCoroutine(string methodName)
 		{
@@ -273,8 +281,10 @@ namespace UnityEngine
 			var routine = (IEnumerator)Method(methodName).Invoke(this, null);
 			Func<float?> next = () => routine.MoveNext() ? (routine.Current as WaitForSeconds)?.seconds ?? 0f : null;
 			float? delay = next();
-			if (delay != null) Engine.Schedule(this, delay.Value, next);
+			if (delay != null) Engine.Schedule(this, delay.Value, next, methodName);
 		}
+
+		public void StopCoroutine(string methodName) => Engine.Stop(this, methodName);
 
 		public void Invoke(string methodName, float time) => Schedule(methodName, time, null);
 

@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK's GoogleMobileAds.Api classes that the game uses; its enums and client
-// interfaces are the first commit's own files under src/GoogleMobileAds. No ad service: every load succeeds and a
-// shown ad is printed.
+// interfaces are the first commit's own files under src/GoogleMobileAds. No ad service: every load succeeds, unless a
+// test sets the rewarded video offline, and a shown ad is printed.
 using System;
 using UnityEngine;
 
@@ -68,12 +68,13 @@ namespace GoogleMobileAds.Api
 		public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
 		public event EventHandler<Reward> OnAdRewarded;
 		public event EventHandler<EventArgs> OnAdClosed;
+		public static bool offline;
 		bool loaded;
 
 		public void LoadAd(AdRequest request, string adUnitId)
 		{
-			loaded = true;
-			Engine.Print("ads: rewarded video " + adUnitId + " loaded");
+			loaded = !offline;
+			Engine.Print("ads: rewarded video " + adUnitId + (offline ? " failed to load" : " loaded"));
 		}
 
 		public bool IsLoaded() => loaded;

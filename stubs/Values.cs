@@ -102,6 +102,8 @@ namespace UnityEngine
 
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 
+		public static float Min(float a, float b) => Math.Min(a, b);
+
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 	}
 
