@@ -116,7 +116,7 @@ public class Game_Controller : MonoBehaviour {
 
 	/// <summary>
 	/// Converts at most one billion per call, but Update calls it every frame, so a larger balance
-	/// drains over several frames, e.g. 2,300,000,000 becomes 300,000,000 plus two golden coins.
+	/// drains over several frames, e.g. 2,100,000,000 becomes 100,000,000 plus two golden coins.
 	/// </summary>
 	private void CheckCoinsState () {
 
@@ -124,10 +124,8 @@ public class Game_Controller : MonoBehaviour {
 
 		if (COINS >= limit) {
 
-			float tempCoins = COINS;
-
 			GOLDENCOINS++;
-			COINS = (int) (tempCoins % limit);
+			COINS -= (int) limit;
 
 		}
 	}
@@ -137,7 +135,7 @@ public class Game_Controller : MonoBehaviour {
 	/// <summary>
 	/// Spends the price when affordable and reports whether it did. Prices of a billion or more
 	/// take whole golden coins first, then the remainder from COINS, e.g. 2,500,000,000 costs 2
-	/// golden plus 500,000,000.
+	/// golden plus 500,000,000; when COINS is short of the remainder, one more golden coin is broken.
 	/// </summary>
 	public static bool CheckIfEnoughMoneyToPurchase (int amountToCompare) {
 
@@ -158,6 +156,11 @@ public class Game_Controller : MonoBehaviour {
 				float remaining = tempToCompare % tempLimit;
 
 				COINS -= Mathf.FloorToInt(remaining);
+
+				if (COINS < 0) {
+					GOLDENCOINS--;
+					COINS += (int) tempLimit;
+				}
 
 				canPurchase = true;
 				

@@ -112,6 +112,12 @@ public class JobTests : SceneTest
 	}
 
 	[Fact]
+
+		// Banked past two billion, each billion turns golden.
+		Relaunch(("COINS", 900000000), ("GOLDENCOINS", 0), ("LEVEL", 200), ("TAPLEVEL", 1), ("TAPDAMAGE", 1200000000));
+		Player.Tap(0);
+		Frame();
+		Assert.Equal((2, 100000000), (Game_Controller.GOLDENCOINS, Game_Controller.COINS));
 	public void EachItemIsBoughtAndUpgradedOnlyWhenAffordable()
 	{
 		foreach (string name in MainScene.Items)

@@ -9,6 +9,7 @@ public class RuleTests : SceneTest
 {
 	[Theory]
 	[InlineData(1500000000, 2, 600000000, true, 1, 100000000)]   // a billion or more: whole golden coins, then the rest
+	[InlineData(1500000000, 2, 100000000, true, 0, 600000000)]   // too few coins for the rest: one more golden coin is broken
 	[InlineData(1500000000, 1, 100000000, false, 1, 100000000)]
 	[InlineData(11, 1, 5, true, 0, 999999994)]                   // a golden coin in hand pays and gives back the change
 	[InlineData(11, 0, 11, true, 0, 0)]
