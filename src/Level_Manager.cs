@@ -57,7 +57,8 @@ public class Level_Manager : MonoBehaviour {
 
 	/// <summary>
 	/// Slider length in taps per circle: 7 at level 1, 10 at level 2, then 10 × 1.5^(level−2)
-	/// rounded, e.g. level 4 gives 22 (22.5 rounded to even).
+	/// rounded, e.g. level 4 gives 22 (22.5 rounded to even), held at 2,000,000,000 from level 50 as the
+	/// circles are.
 	/// </summary>
 	private void InitializeSlider () {
 
@@ -71,7 +72,7 @@ public class Level_Manager : MonoBehaviour {
 		} else if (LEVEL == 2) {
 			LevelProgressSlider.maxValue = 10 * TCM.initialAmountOfTapCircles;
 		} else {
-			LevelProgressSlider.maxValue = (int) (Mathf.Round(10 * Mathf.Pow(factor, (LEVEL - 2))) * TCM.initialAmountOfTapCircles);
+			LevelProgressSlider.maxValue = Mathf.Min (Mathf.Round(10 * Mathf.Pow(factor, (LEVEL - 2))), 2000000000) * TCM.initialAmountOfTapCircles;
 		}
 
 	}

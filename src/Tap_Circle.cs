@@ -62,11 +62,11 @@ public class Tap_Circle : MonoBehaviour
         {
             thisTextMesh.text = (n / 1000).ToString("#.##") + "k";
         }
-        if (n / 1000000 > 1)
+        if (n / 1000000 >= 1)
         {
             thisTextMesh.text = (n / 1000000).ToString("#.##") + "m";
         }
-        if (n / 1000000000 > 1)
+        if (n / 1000000000 >= 1)
         {
             thisTextMesh.text = (n / 1000000000).ToString("#.##") + "b";
         }
@@ -79,8 +79,8 @@ public class Tap_Circle : MonoBehaviour
 
     /// <summary>
     /// Level 1 gives 7 and level 2 gives 10. From level 3 the value is 10 * 1.5^(LEVEL - 2), so
-    /// level 3 gives 15 and level 4 gives 22.5, rounded to 22. At level 200 and above it is held at
-    /// 2,000,000,000, just under int.MaxValue, so the int cannot overflow.
+    /// level 3 gives 15 and level 4 gives 22.5, rounded to 22. From level 50, where it would pass
+    /// int.MaxValue, it is held at 2,000,000,000, so the int cannot overflow.
     /// </summary>
     private void SetInitialNumber()
     {
@@ -98,7 +98,7 @@ public class Tap_Circle : MonoBehaviour
         }
         else
         {
-            initialNumber = Mathf.RoundToInt(10 * Mathf.Pow(coef, Level_Manager.LEVEL - 2));
+            initialNumber = Mathf.RoundToInt(Mathf.Min(10 * Mathf.Pow(coef, Level_Manager.LEVEL - 2), 2000000000));
         }
         // Stored as the full value so SetTapCircleColor can measure how much of the circle is
         // left.
@@ -163,6 +163,7 @@ public class Tap_Circle : MonoBehaviour
         }
         this.transform.GetComponent<ParticleSystem>().Play();
 
+        StopCoroutine("Bump");
         StartCoroutine("Bump");
 
         // Runs after the text and particle updates, so its empty text and stopped particles are
@@ -190,7 +191,8 @@ public class Tap_Circle : MonoBehaviour
             // Disabling the collider stops further taps and ball collisions from paying out on a
             // circle that is already exhausted.
             this.GetComponent<CircleCollider2D>().enabled = false;
-            this.GetComponentInChildren<ParticleSystem>().Play();
+            // The explosion particles are on the second child, after the TextMesh.
+            this.transform.GetChild(1).GetComponent<ParticleSystem>().Play();
             if (thisTextMesh != null)
             {
                 thisTextMesh.text = string.Empty;
@@ -207,6 +209,7 @@ public class Tap_Circle : MonoBehaviour
     /// </summary>
     private void OnCollisionEnter2D(Collision2D collision)
     {
+        StopCoroutine("Bump");
         StartCoroutine("Bump");
         float collCoins = 0;
         // Captured before the subtraction so the finishing-hit payout uses the value left before
@@ -657,8 +660,8 @@ public class Tap_Circle : MonoBehaviour
 
     /// <summary>
     /// Grows the x and y scale from 0.8 toward 0.9 in five 0.02 steps, 0.01 s apart, then shrinks
-    /// back the same way. It restarts from the rest scale on every call, so hits that overlap
-    /// cannot make the circle grow step by step.
+    /// back the same way. Each hit stops the bump still running and restarts from the rest scale, so
+    /// hits that overlap cannot make the circle grow step by step or leave two bumps cancelling.
     /// </summary>
     IEnumerator Bump()
     {

@@ -51,7 +51,9 @@ public class JobTests : SceneTest
 		{
 			Player.Tap(0);
 		}
-		Assert.Contains("sound: TapCircleExplodedSound", Printed());
+		string[] printed = Printed();
+		Assert.Contains("sound: TapCircleExplodedSound", printed);
+		Assert.Equal("particles: Explosion play", printed.Last());
 		Assert.Equal("exploded", Screen("circle 0"));
 		Assert.Equal("", Circles.GetChild(0).GetChild(0).GetComponent<TextMesh>().text);
 		Player.Tap(0);

@@ -44,17 +44,18 @@ public class RuleTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(1, "7", 35)]
-	[InlineData(2, "10", 50)]
-	[InlineData(4, "22", 110)]   // 22.5 rounds to even in both
-	[InlineData(14, "1.3k", 6485)]
-	[InlineData(36, "9.71m", 48536990)]
-	[InlineData(200, "2b", null)]
-	public void CirclesStartAtTheLevelsNumberAndTheSliderFitsThem(int level, string number, int? sliderMax)
+	[InlineData(1, "7", "35")]
+	[InlineData(2, "10", "50")]
+	[InlineData(4, "22", "110")]   // 22.5 rounds to even in both
+	[InlineData(14, "1.3k", "6485")]
+	[InlineData(36, "9.71m", "48536990")]
+	[InlineData(60, "2b", "1E+10")]   // past int.MaxValue: held at two billion a circle
+	[InlineData(200, "2b", "1E+10")]
+	public void CirclesStartAtTheLevelsNumberAndTheSliderFitsThem(int level, string number, string sliderMax)
 	{
 		Relaunch(("LEVEL", level));
 		Assert.All(Enumerable.Range(0, Circles.childCount), i => Assert.StartsWith(number + " ", Screen("circle " + i)));
-		if (sliderMax != null) Assert.Equal("LVL " + level + ", slider 0/" + sliderMax, Screen("level"));
+		Assert.Equal("LVL " + level + ", slider 0/" + sliderMax, Screen("level"));
 	}
 
 	[Theory]
