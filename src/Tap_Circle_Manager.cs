@@ -87,12 +87,13 @@ public class Tap_Circle_Manager : MonoBehaviour
         }
         else
         {
-            // A candidate is kept only after more passes than there are stored positions have each
-            // found it farther than maxDistanceBetweenTapCircles from a stored position. Each miss
-            // picks a new random point, and the later checks test that new point.
+            // A candidate is kept only once a whole pass has found it farther than
+            // maxDistanceBetweenTapCircles from every stored position. Each miss picks a new random
+            // point, so a pass with a miss is run again to check that point against all of them.
             int distancesCompleted = tapCirclesPositions.Count, iterations = 0;
             while (distancesCompleted != 0)
             {
+                distancesCompleted = tapCirclesPositions.Count;
                 for (int i = 0; i < tapCirclesPositions.Count; i++)
                 {
                     if (Vector2.Distance(randomPosition, tapCirclesPositions[i]) > maxDistanceBetweenTapCircles)

@@ -77,5 +77,16 @@ public class RuleTests : SceneTest
 		Vector2[] at = Enumerable.Range(0, Circles.childCount).Select(i => (Vector2)Circles.GetChild(i).position).ToArray();
 		Assert.All(at, p => Assert.True(p.x >= -2.5f && p.x <= 2.5f && p.y >= -3.5f && p.y <= 3.5f));
 		Assert.All(at, p => Assert.All(at.Where(q => !q.Equals(p)), q => Assert.True(Vector2.Distance(p, q) > 1.2f)));
+
+		// Spaced wider, a candidate often misses: each kept one is still clear of all the others.
+		Tap_Circle_Manager spawner = Manager<Tap_Circle_Manager>();
+		spawner.initialAmountOfTapCircles = 3;
+		spawner.maxDistanceBetweenTapCircles = 3;
+		for (int level = 0; level < 20; level++)
+		{
+			Manager<Level_Manager>().SetLevel();
+			at = Enumerable.Range(Circles.childCount - 3, 3).Select(i => (Vector2)Circles.GetChild(i).position).ToArray();
+			Assert.All(at, p => Assert.All(at.Where(q => !q.Equals(p)), q => Assert.True(Vector2.Distance(p, q) > 3)));
+		}
 	}
 }
