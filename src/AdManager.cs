@@ -105,9 +105,11 @@ public class AdManager : MonoBehaviour {
         if (rewardVideo.IsLoaded())
         {
             rewardVideo.Show();
-            // Handlers are added on every successful show and never removed, so a later reward
-            // runs the handler once per earlier show.
+            // The shared instance keeps its handlers, so each is removed before it is added: a
+            // later reward runs it once. OnDestroy removes them with this manager.
+            rewardVideo.OnAdRewarded -= RewardVideo_OnAdRewarded;
             rewardVideo.OnAdRewarded += RewardVideo_OnAdRewarded;
+            rewardVideo.OnAdClosed -= RewardVideo_OnAdClosed;
             rewardVideo.OnAdClosed += RewardVideo_OnAdClosed;
         }
         else
@@ -124,9 +126,12 @@ public class AdManager : MonoBehaviour {
                 RequestRewardVideo();
                 counter = 0;
 
-                // Recurses at once with counter reset, so if the new request has not loaded yet
-                // this starts the delayed retries again.
-                ShowRewardVideo(itemIDset, reward);
+                // Shows at once only if the new request has already loaded; otherwise the retries
+                // end here, and the next booster click starts them again.
+                if (rewardVideo.IsLoaded())
+                {
+                    ShowRewardVideo(itemIDset, reward);
+                }
 
             }
         }
@@ -193,6 +198,12 @@ public class AdManager : MonoBehaviour {
         counter++;
 
         yield return null;
+    }
+
+    private void OnDestroy()
+    {
+        rewardVideo.OnAdRewarded -= RewardVideo_OnAdRewarded;
+        rewardVideo.OnAdClosed -= RewardVideo_OnAdClosed;
     }
 
     // ############################################################ BANNER ###########

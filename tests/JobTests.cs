@@ -1,4 +1,5 @@
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -111,15 +112,15 @@ public class JobTests : SceneTest
 		Assert.Equal(999999700, Game_Controller.COINS);
 		Assert.Equal(999999700, PlayerPrefs.GetInt("COINS"));
 		Assert.Equal("Tennis 1", Screen("balls"));
-	}
-
-	[Fact]
 
 		// Banked past two billion, each billion turns golden.
 		Relaunch(("COINS", 900000000), ("GOLDENCOINS", 0), ("LEVEL", 200), ("TAPLEVEL", 1), ("TAPDAMAGE", 1200000000));
 		Player.Tap(0);
 		Frame();
 		Assert.Equal((2, 100000000), (Game_Controller.GOLDENCOINS, Game_Controller.COINS));
+	}
+
+	[Fact]
 	public void EachItemIsBoughtAndUpgradedOnlyWhenAffordable()
 	{
 		foreach (string name in MainScene.Items)
@@ -200,6 +201,12 @@ public class JobTests : SceneTest
 		Engine.Run(20);
 		Player.Tap(1);
 		Assert.StartsWith("14 ", Screen("circle 1"));
+
+		// A second video requests the next one as the first did, once on the reward and once on closing.
+		Player.Click("TenTapButton");
+		Printed();
+		Frame();
+		Assert.Equal(2, Printed().Count(p => p.EndsWith(" loaded")));
 	}
 
 	[Fact]
@@ -246,6 +253,21 @@ public class JobTests : SceneTest
 		Engine.Run(0.2f);
 		Assert.Contains("ads: rewarded video shown", Printed());
 		Assert.True(Boosters_Manager.tenTapActive);
+
+		// Offline, a click retries a few times and stops, and a video loaded later waits for the next click.
+		RewardBasedVideoAd.offline = true;
+		Player.Click("TenTapButton");
+		Frame();
+		Player.Click("TenTapButton");
+		Printed();
+		Engine.Run(10);
+		Assert.Single(Printed(), p => p.EndsWith(" failed to load"));
+		RewardBasedVideoAd.offline = false;
+		Engine.Run(10);
+		Assert.Empty(Printed());
+		Player.Click("TenTapButton");
+		Engine.Run(2);
+		Assert.Contains("ads: rewarded video shown", Printed());
 	}
 
 	[Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -16,6 +17,7 @@ public abstract class SceneTest : IDisposable
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefs);
 		// A new process starts with every booster off.
 		Boosters_Manager.tenTapActive = Boosters_Manager.doubleBallsActive = Boosters_Manager.doubleRevenueActive = false;
+		RewardBasedVideoAd.offline = false;
 		MainScene.Start();
 		Engine.printed.Clear();
 	}
