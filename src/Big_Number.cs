@@ -28,18 +28,17 @@ public class BigNumber
     {
         bool isABigger = false;
 
-        // b is compared as floats first; mB is only checked when the integer parts of b match,
-        // e.g. 2.3 against 2.7.
+        // b is compared first; mB is only checked when both b are equal.
         if (A.b > B.b )
         {
             isABigger = true;
-        }else if((int)A.b ==  (int)B.b)
+        }else if(A.b ==  B.b)
         {
             if (A.mB > B.mB)
             {
                 isABigger = true;
             }
-            else if ((int)A.mB == (int)B.mB)
+            else if (A.mB == B.mB)
             {
                 // They are equal, favor A
                 isABigger = true;
