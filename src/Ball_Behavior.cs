@@ -30,8 +30,9 @@ public class Ball_Behavior : MonoBehaviour {
         }
 
         // Fires every frame while slow, not only once; the relaunch force at 200 must bring speed
-        // above 5 or the ball is relaunched again next frame.
-        if (thisRigibody.velocity.magnitude < speedLimit)
+        // above 5 or the ball is relaunched again next frame. Skipped in the frame of a level
+        // relaunch, whose force is not in the velocity yet.
+        else if (thisRigibody.velocity.magnitude < speedLimit)
         {
             RelaunchBall();
         }
