@@ -660,8 +660,9 @@ public class Tap_Circle : MonoBehaviour
 
     /// <summary>
     /// Grows the x and y scale from 0.8 toward 0.9 in five 0.02 steps, 0.01 s apart, then shrinks
-    /// back the same way. Each hit stops the bump still running and restarts from the rest scale, so
-    /// hits that overlap cannot make the circle grow step by step or leave two bumps cancelling.
+    /// back the same way. Each tap or hit stops the bump still running and restarts from the rest
+    /// scale, so hits that overlap cannot make the circle grow step by step or leave two bumps
+    /// cancelling each other.
     /// </summary>
     IEnumerator Bump()
     {
